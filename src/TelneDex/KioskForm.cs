@@ -169,7 +169,7 @@ namespace TelneDex
 								// 핑퐁이 필요하다면
 								if (webSocketManager.ToSendPing)
 								{
-									webSocketManager.SendPing();
+									webSocketManager.SendPing(0);
 								}
 							}
 							// 강제로 끊어진 경우 (서버 오류, 갑작스러운 연결 끊김)

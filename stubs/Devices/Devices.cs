@@ -15,6 +15,7 @@ public class Devices
 {
     private static readonly Dictionary<int, byte> Notes = new Dictionary<int, byte> { { 1000, 0x31 }, { 5000, 0x32 }, { 10000, 0x33 }, { 50000, 0x34 } };
     private readonly FileStream _bill, _rf;
+    private readonly AutoResetEvent _answered = new AutoResetEvent(false);
 
     /// <summary>Raised with the kiosk's answer to a note: true when stacked, false when returned.</summary>
     public event Action<bool> Answered;
@@ -45,7 +46,12 @@ public class Devices
     {
         string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 2 && words[0] == "bill" && int.TryParse(words[1], out int amount) && Notes.ContainsKey(amount))
+        {
+            // One note is in escrow at a time: the next waits until the kiosk has answered this one.
+            _answered.Reset();
             Write(_bill, new byte[] { (byte)'s', (byte)'C', Notes[amount], (byte)'e' });
+            if (!_answered.WaitOne(5000)) Console.WriteLine("지폐 응답 없음 (no answer)");
+        }
         else if (words.Length == 2 && words[0] == "card" && words[1].Length == 10)
             Write(_rf, Encoding.ASCII.GetBytes("\x02" + words[1] + "\r\n\x03"));
         else if (words.Length > 0)
@@ -74,6 +80,7 @@ public class Devices
             {
                 Write(_bill, window.ToArray());
                 Answered?.Invoke(window[2] == 0x6C);
+                _answered.Set();
                 window.Clear();
             }
         }

@@ -25,9 +25,10 @@ public sealed class Kiosk
     public static void Run(string shopId, int kioskNumber, Action<Kiosk> body, Action<RegistryManager> registry = null)
     {
         Exception error = null;
-        var thread = new Thread(() =>
+        OnUiThread(() =>
         {
             var k = new Kiosk();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             try
             {
                 var reg = Singleton<RegistryManager>.Instance;
@@ -40,7 +41,6 @@ public sealed class Kiosk
                 registry?.Invoke(reg);
                 Singleton<Settings>.Instance.Load();
 
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
                     foreach (var box in Application.OpenForms.OfType<CustomMessageBox>().ToList())
@@ -62,14 +62,32 @@ public sealed class Kiosk
             catch (Exception ex) { error = ex; }
             finally
             {
+                timer.Dispose();
                 k.Form?.Close();
                 k.Form?.Dispose();
             }
         });
+        if (error != null) throw new Exception(error.Message, error);
+    }
+
+    // Every test uses the same UI thread: Mono's WinForms posts await continuations to a control
+    // made on the first thread that used it.
+    private static readonly System.Collections.Concurrent.BlockingCollection<Action> UiQueue = StartUiThread();
+
+    private static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
+    {
+        var queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+        var thread = new Thread(() => { foreach (var work in queue.GetConsumingEnumerable()) work(); }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        thread.Join();
-        if (error != null) throw new Exception(error.Message, error);
+        return queue;
+    }
+
+    private static void OnUiThread(Action work)
+    {
+        var done = new ManualResetEventSlim();
+        UiQueue.Add(() => { try { work(); } finally { done.Set(); } });
+        done.Wait();
     }
 
     /// <summary>Pumps the message loop until the condition holds; fails the test after the time.</summary>
@@ -102,6 +120,39 @@ public sealed class Kiosk
     /// <summary>Presses the keypad buttons of a screen, one a digit.</summary>
     public static void Type(Control root, string digits) { foreach (char c in digits) Click(root, "btnNum" + c); }
 
+    public string Label(string name) => Find(Screen<UCCardCharge>(), name).Text;
+
+    /// <summary>The network status line of the charge screen.</summary>
+    public string Network => Label("lblNetworkStatus_L");
+
+    public void LoggedIn() => Until(() => Network == "키오스크 로그인 성공", 15000, "login");
+
     /// <summary>The amount shown on the charge screen, as the customer reads it.</summary>
     public string Amount => Find(Screen<UCCardCharge>(), "lblAccumulatedAmount_L").Text;
+}
+
+/// <summary>The shop server stand-in on 127.0.0.1:7699, new for each test that asks for it.</summary>
+public static class Shop
+{
+    private static ShopServer _server;
+
+    public static ShopServer Start(string newestVersion = "0.0")
+    {
+        _server?.Stop();
+        _server = new ShopServer(new[] { "shop1" }, new Version(newestVersion));
+        _server.Start();
+        return _server;
+    }
+
+    /// <summary>Sends a command to the stand-in as kiosk 1 would, to set up its state.</summary>
+    public static string Seed(string json) => _server.Handle(new ShopServer.Session { Kid = 1 }, json);
+
+    public static void Card(int idx, string card, int charge = 0)
+    {
+        Seed($"{{\"command\":\"REGISTER_CARD\",\"idx\":{idx},\"card\":\"{card}\"}}");
+        if (charge > 0) Seed($"{{\"command\":\"CHARGE_TO_CARD\",\"card\":\"{card}\",\"value\":{charge}}}");
+    }
+
+    /// <summary>The far ends of the two serial lines that tests/run makes.</summary>
+    public static readonly Lazy<Devices> Devices = new Lazy<Devices>(() => new Devices("/tmp/telnedex-bill", "/tmp/telnedex-rf"));
 }

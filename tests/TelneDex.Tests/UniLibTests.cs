@@ -31,6 +31,7 @@ public class UniLibTests
                 peer.GetStream().Write(reply, 0, reply.Length);
                 Assert.True(got.Wait(5000));
                 Assert.Equal("{\"ID\":\"확인\"}", received);
+                client.Close();
             }
         }
         listener.Stop();

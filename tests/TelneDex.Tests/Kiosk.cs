@@ -12,7 +12,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Runs a test on its own UI thread with KioskForm created and shown as Program.Main does, and
+/// Runs a test on the shared UI thread with KioskForm created and shown as Program.Main does, and
 /// answers every CustomMessageBox it opens, keeping the messages.
 /// </summary>
 public sealed class Kiosk

@@ -96,7 +96,7 @@ public sealed class Kiosk
         var sw = Stopwatch.StartNew();
         while (!condition())
         {
-            if (sw.ElapsedMilliseconds > ms) Assert.Fail("timed out: " + (what ?? "condition"));
+            if (sw.ElapsedMilliseconds > ms) Assert.Fail("timed out: " + (what ?? "condition") + ", network: " + (Form == null ? "-" : Network));
             Application.DoEvents();
             Thread.Sleep(10);
         }
@@ -125,7 +125,8 @@ public sealed class Kiosk
     /// <summary>The network status line of the charge screen.</summary>
     public string Network => Label("lblNetworkStatus_L");
 
-    public void LoggedIn() => Until(() => Network == "키오스크 로그인 성공", 15000, "login");
+    /// <summary>Waits for the login; a first connect that fails is tried again by the kiosk after 8 to 25 s.</summary>
+    public void LoggedIn() => Until(() => Network == "키오스크 로그인 성공", 40000, "login");
 
     /// <summary>The amount shown on the charge screen, as the customer reads it.</summary>
     public string Amount => Find(Screen<UCCardCharge>(), "lblAccumulatedAmount_L").Text;

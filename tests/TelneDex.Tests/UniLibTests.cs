@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -16,6 +17,8 @@ public class UniLibTests
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         string received = null;
         var got = new ManualResetEventSlim();
+        var trace = new Lines();
+        Trace.Listeners.Add(trace);
         using (var client = new NetClient())
         {
             client._ParseReceivedData = data => { received = data; got.Set(); };
@@ -31,10 +34,21 @@ public class UniLibTests
                 peer.GetStream().Write(reply, 0, reply.Length);
                 Assert.True(got.Wait(5000));
                 Assert.Equal("{\"ID\":\"확인\"}", received);
-                client.Close();
+                // closed only once its send has ended: a send that ends after Close stops the process
+                Assert.True(SpinWait.SpinUntil(() => trace.Has("Sent 25 bytes."), 5000));
             }
+            Assert.True(SpinWait.SpinUntil(() => client.State == NetClient.ConnectState.Disconnected, 5000));
         }
+        Trace.Listeners.Remove(trace);
         listener.Stop();
+    }
+
+    private sealed class Lines : TraceListener
+    {
+        private readonly System.Collections.Generic.List<string> _lines = new System.Collections.Generic.List<string>();
+        public bool Has(string line) { lock (_lines) return _lines.Contains(line); }
+        public override void Write(string message) { }
+        public override void WriteLine(string message) { lock (_lines) _lines.Add(message); }
     }
 
     [Fact]

@@ -32,7 +32,7 @@ public class ShopServer
         _shops = shops.ToList();
         _newest = newest;
         _server = new WebSocketServer(IPAddress.Loopback, port) { ReuseAddress = true };
-        _server.AddWebSocketService<Session>("/", () => new Session { Server = this });
+        _server.AddWebSocketService<Session>("/", session => session.Server = this);
     }
 
     public static void Main(string[] args)

@@ -188,6 +188,7 @@ namespace TelneDex
 								if (_settings.IsValidKioskInfo)
 								{
 									CreateWebSocket(); // 실제 연결 시도
+									isReconnecting = false; // 시도 끝: 실패하면 다음 ToReconnect에서 다시 시도
 								}
 								else
 								{

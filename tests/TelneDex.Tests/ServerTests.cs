@@ -227,7 +227,7 @@ public class ServerTests
     }
 
     [Fact]
-    public void Connection_AfterTheServerDrops_ReconnectsAndLogsInAgain()
+    public void Connection_AfterTheServerDrops_ReconnectsAndLogsInAgain_AlsoAfterAFailedAttempt()
     {
         var server = Shop.Start();
         Kiosk.Run("shop1", 1, k =>
@@ -236,6 +236,14 @@ public class ServerTests
             server.DropAll();
             k.Until(() => k.Network != "키오스크 로그인 성공", 5000, "drop seen");
             k.Until(() => k.Network == "키오스크 로그인 성공", 40000, "login again");
+
+            // the server stays away until the kiosk's next attempt has failed, then comes back
+            var lines = new System.Collections.Generic.List<string>();
+            Kiosk.Find(k.Screen<UCCardCharge>(), "lblNetworkStatus_L").TextChanged += (s, e) => lines.Add(k.Network);
+            server.Stop();
+            k.Until(() => lines.Contains("서버 연결중...") && k.Network != "서버 연결중...", 40000, "a failed attempt");
+            Shop.Start();
+            k.LoggedIn();
         });
     }
 }

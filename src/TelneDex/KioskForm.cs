@@ -140,14 +140,16 @@ namespace TelneDex
 			serialRF = new TokSerialRF(_settings.RFReaderPort, 9600);
 			serialRF.OpenSerialPort();
 
-			CreateWebSocket();
-
 
 
 			// 프로그램 시작 시 저장된 잔액을 읽어옴
-			_accumulatedAmount = UniLib.Singleton<Settings>.Instance.LoadAccumulatedAmount()
+			AccumulatedAmount = UniLib.Singleton<Settings>.Instance.LoadAccumulatedAmount()
 				+ UniLib.Singleton<Settings>.Instance.LoadAmountToCharge();
+			AmountToCharge = 0;
 			_ucCardCharge.UpdateAmount(AccumulatedAmount);
+
+			// 잔액을 저장한 뒤에 연결함 (연결 콜백의 레지스트리 읽기와 겹치지 않도록)
+			CreateWebSocket();
 
 			// 타이머 1초에 100번씩 깨어나 플래그를 열어보는것은 낭비임.
 			Task.Run(async () =>

@@ -20,7 +20,7 @@ public class DeviceTests
     }
 
     [Fact]
-    public void Banknotes_EnabledOnesAreCredited_DisabledOneReturned_AmountKeptAcrossRestart()
+    public void Banknotes_EnabledOnesAreCredited_DisabledOneReturned_AmountKeptAcrossRestart_ChargeCutOffByARestartRestoredOnce()
     {
         var devices = Shop.Devices.Value;
         var answers = new System.Collections.Concurrent.ConcurrentQueue<bool>();
@@ -41,6 +41,14 @@ public class DeviceTests
         devices.Answered -= answers.Enqueue;
 
         Kiosk.Run("", 0, k => Assert.Equal("11,000", k.Amount), reg => reg.SetInt("AccumulatedAmount", 11000));
+
+        // money of a charge in flight when the kiosk closed goes back into the amount, and only once
+        Kiosk.Run("", 0, k =>
+        {
+            Assert.Equal("6,000", k.Amount);
+            Assert.Equal(6000, Singleton<RegistryManager>.Instance.GetInt("AccumulatedAmount"));
+            Assert.Equal(0, Singleton<RegistryManager>.Instance.GetInt("AmountToCharge"));
+        }, reg => { reg.SetInt("AccumulatedAmount", 1000); reg.SetInt("AmountToCharge", 5000); });
     }
 
     [Fact]

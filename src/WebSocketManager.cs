@@ -50,15 +50,16 @@ public class WebSocketManager : IDisposable
         // Any completion, success or failure, releases the send guard so the next queued item can
         // go.
         _sendCompletedCallback = _sendCompletedCallback ?? (isSuccess => Interlocked.Exchange(ref _sending, 0));
-        // Drains the queue every 30 ms until Dispose cancels; exceptions end the loop silently and
-        // sending stops for good.
+        // Drains the queue every 30 ms until Dispose cancels; a failed send releases the guard and
+        // the loop goes on, so the message still queued goes out on a later tick.
         _taskSendInQueue = _taskSendInQueue ?? Task.Run(() =>
         {
             try
             {
                 while (!_cts.Token.IsCancellationRequested)
                 {
-                    SendInQueue();
+                    try { SendInQueue(); }
+                    catch (Exception) { Interlocked.Exchange(ref _sending, 0); }
                     Thread.Sleep(30);
                 }
             }
@@ -153,9 +154,12 @@ public class WebSocketManager : IDisposable
             // Takes the guard atomically; if a send is still pending this tick is skipped and the
             // message stays queued.
             if (Interlocked.CompareExchange(ref _sending, 1, 0) == 1) return; // 이미 누군가 실행 중인지 확인 (실행중이면 1, 아니면 0)
-            else if (queueToSend.TryDequeue(out string parameter))
+            else if (queueToSend.TryPeek(out string parameter))
             {
+                // Dequeued only once the socket took it; a socket closed or cleared by another
+                // thread throws first, and the message stays queued.
                 _ws.SendAsync(parameter, _sendCompletedCallback); // 전송이 끝나면 _sendCompletedCallback이 호출됨
+                queueToSend.TryDequeue(out parameter);
             }
             else Interlocked.Exchange(ref _sending, 0);
         }

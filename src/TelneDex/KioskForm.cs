@@ -420,7 +420,8 @@ namespace TelneDex
 		{
 			this._ucCardCharge.UpdateNetworkStatus("서버 연결중...", false);
 
-			// 서버 주소로 웹소켓 매니저를 명시적으로 생성.
+			// 이전 매니저는 정리하고, 서버 주소로 웹소켓 매니저를 명시적으로 생성.
+			this.webSocketManager?.Dispose();
 			this.webSocketManager = new WebSocketManager(this.serverURL);
 
 			this.webSocketManager.OnConnected += (s, e) =>
@@ -709,13 +710,13 @@ namespace TelneDex
 							_ucCardCharge.UpdateStatus("충전되었습니다.");
 							_ucCardCharge.UpdateTitleAndAmount($"{c_id}번 카드: 충전금액", value);
 
-
-							await Task.Delay(2000);
-
-							// 충전 성공
+							// 충전 성공 (표시 대기 전에 끝내야 그동안 15초 제한이 금액을 되돌리지 않음)
 							waitingCharge = false;
 							waitingChargeTime = 0;
 							AmountToCharge = 0;
+
+							await Task.Delay(2000);
+
 							_ucCardCharge.UpdateStatus("지폐를 투입하거나 카드를 대주세요.");
 							_ucCardCharge.UpdateTitleAndAmount("현재 투입된 금액", AccumulatedAmount);
 						}
@@ -757,7 +758,8 @@ namespace TelneDex
 				return;
 			}
 
-			if (_isProcessing) return;
+			// 충전 응답을 기다리는 동안의 태그는 무시함 (대기 중인 충전 금액을 덮어쓰지 않도록)
+			if (_isProcessing || waitingCharge) return;
 
 			if (AccumulatedAmount <= 0)
 			{

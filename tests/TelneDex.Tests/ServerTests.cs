@@ -50,6 +50,8 @@ public class ServerTests
             k.Form.OnBillInserted(5000);
             Assert.Equal("6,000", k.Amount);
             k.Form.OnCardTagged("0000000007");
+            // the reply comes 14 s after the request: the 15 s limit runs out while it is shown
+            typeof(KioskForm).GetField("waitingChargeTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(k.Form, DateTime.Now.AddSeconds(-14).Ticks);
             k.Until(() => k.Label("lblStatus_L") == "충전되었습니다.");
             Assert.Equal("7번 카드: 충전금액", k.Label("labelTitle_L"));
             Assert.Equal("6,500", k.Amount);
@@ -71,8 +73,11 @@ public class ServerTests
             k.Form.OnBillInserted(1000);
             k.Form.OnCardTagged("0000000007");
             Assert.Equal("충전중입니다...", k.Label("lblStatus_L"));
+            // a note and a tag while the reply is awaited: the awaited amount stays
+            k.Form.OnBillInserted(5000);
+            k.Form.OnCardTagged("0000000007");
             k.Until(() => k.Label("lblStatus_L") == "충전중 오류가 발생했습니다.", 20000, "15 s without reply");
-            Assert.Equal("1,000", k.Amount);
+            Assert.Equal("6,000", k.Amount);
         });
     }
 
@@ -152,6 +157,21 @@ public class ServerTests
                 Kiosk.Click(k.View, "btnShutdownAll");
                 k.Until(() => server.PcCommands.Count == 2);
                 Assert.Equal(new[] { "REBOOT_PC 3", "SHUTDOWN_ALL_PC" }, server.PcCommands);
+
+                // the PC reconnects while its pings wait to be sent: it still sends afterwards
+                int replies = 0;
+                pc.OnMessageReceived += (s, e) => System.Threading.Interlocked.Increment(ref replies);
+                for (int i = 0; i < 40; i++)
+                {
+                    pc.SendPing(3600);
+                    k.Wait(i % 7 * 5);
+                    pc.Disconnect();
+                    pc.Connect();
+                    k.Until(() => pc.IsConnected);
+                }
+                int before = replies;
+                pc.SendListMachine();
+                k.Until(() => replies > before, 5000, "a reply after reconnecting");
             });
         }
     }

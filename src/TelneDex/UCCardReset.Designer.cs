@@ -19,6 +19,7 @@ namespace TelneDex
         private Label lblAccumulatedAmount_P;
         private Label lblStatus_P;
         private Button btnClose;
+        private Button btnClose_P;
 
         protected override void Dispose(bool disposing)
         {
@@ -40,6 +41,7 @@ namespace TelneDex
             this.lblCardBalance_P = new Label();
             this.lblAccumulatedAmount_P = new Label();
             this.lblStatus_P = new Label();
+            this.btnClose_P = new Button();
 
             this.panelLandscape.SuspendLayout();
             this.panelPortrait.SuspendLayout();
@@ -110,6 +112,7 @@ namespace TelneDex
 
             // Panel Portrait
             this.panelPortrait.BackColor = System.Drawing.Color.FromArgb(120, 20, 20);
+            this.panelPortrait.Controls.Add(this.btnClose_P);
             this.panelPortrait.Controls.Add(this.labelTitle_P);
             this.panelPortrait.Controls.Add(this.lblCardBalance_P);
             this.panelPortrait.Controls.Add(this.lblAccumulatedAmount_P);
@@ -119,6 +122,18 @@ namespace TelneDex
             this.panelPortrait.Size = new System.Drawing.Size(1080, 1920);
             this.panelPortrait.TabIndex = 1;
             this.panelPortrait.Visible = false;
+
+            // btnClose_P (세로 화면에도 같은 닫기 버튼)
+            this.btnClose_P.BackColor = System.Drawing.Color.FromArgb(60, 20, 20);
+            this.btnClose_P.Font = new System.Drawing.Font("맑은 고딕", 16F, System.Drawing.FontStyle.Bold);
+            this.btnClose_P.ForeColor = System.Drawing.Color.White;
+            this.btnClose_P.Location = new System.Drawing.Point(440, 1600);
+            this.btnClose_P.Name = "btnClose_P";
+            this.btnClose_P.Size = new System.Drawing.Size(200, 70);
+            this.btnClose_P.TabIndex = 5;
+            this.btnClose_P.Text = "이전으로";
+            this.btnClose_P.UseVisualStyleBackColor = false;
+            this.btnClose_P.Click += new System.EventHandler(this.btnClose_Click);
 
             // labelTitle_P
             this.labelTitle_P.Font = new System.Drawing.Font("맑은 고딕", 24F);

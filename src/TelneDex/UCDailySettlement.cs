@@ -222,15 +222,14 @@ namespace TelneDex
                 int totalAmount = 0;
                 int totalCount = 0;
 
-                // The total row goes into the caller's own list at index 0, so the list gains one
-                // item on every call.
                 foreach (var item in data)
                 {
                     totalAmount += item.InsertedAmount;
                     totalCount += item.ServiceCount;
                 }
 
-                // 최상단에 총합계 행 삽입
+                // 최상단에 총합계 행 삽입 (호출자의 리스트는 그대로 두고 복사본에 넣음)
+                data = new List<SettlementItem>(data);
                 data.Insert(0, new SettlementItem
                 {
                     MachineNo = 0, // 합계용 0번 (셀에서 "합계" 텍스트 표시)

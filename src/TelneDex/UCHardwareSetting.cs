@@ -74,19 +74,19 @@ namespace TelneDex
         private void LoadCurrentSettings()
         {
             // 기존 저장된 포트 선택
-            if (!cmbBillPort.Items.Contains(_settings.BillValidatorPort) && _settings.BillValidatorPort != "COM1")
+            if (!cmbBillPort.Items.Contains(_settings.BillValidatorPort) && _settings.BillValidatorPort != "COM1" && _settings.BillValidatorPort != "")
             {
                 // A saved port that is not currently detected is still listed so it stays
-                // selected. COM1 is the exception and is not added.
+                // selected. COM1 and the empty port saved for the placeholder are not added.
                 cmbBillPort.Items.Add(_settings.BillValidatorPort);
             }
             // If the saved port is not listed, the first detected port or the placeholder is
             // selected.
             cmbBillPort.SelectedItem = cmbBillPort.Items.Contains(_settings.BillValidatorPort) ? _settings.BillValidatorPort : cmbBillPort.Items[0];
 
-            if (!cmbRFPort.Items.Contains(_settings.RFReaderPort) && _settings.RFReaderPort != "COM2")
+            if (!cmbRFPort.Items.Contains(_settings.RFReaderPort) && _settings.RFReaderPort != "COM2" && _settings.RFReaderPort != "")
             {
-                // The same rule applies here, with COM2 as the port that is not added.
+                // The same rule applies here, with COM2 and the empty port as those not added.
                 cmbRFPort.Items.Add(_settings.RFReaderPort);
             }
             cmbRFPort.SelectedItem = cmbRFPort.Items.Contains(_settings.RFReaderPort) ? _settings.RFReaderPort : cmbRFPort.Items[0];

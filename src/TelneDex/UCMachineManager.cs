@@ -25,9 +25,9 @@ namespace TelneDex
                 // Zero or negative remaining time is shown as 00:00:00.
                 if (RemainingTimeSec <= 0) return "00:00:00";
                 TimeSpan ts = TimeSpan.FromSeconds(RemainingTimeSec);
-                // Only the hours component of the TimeSpan is used, so days are dropped. For
-                // example, 90061 seconds is 1 day 01:01:01 but displays as "01:01:01".
-                return string.Format("{0:D2}:{1:D2}:{2:D2}", ts.Hours, ts.Minutes, ts.Seconds);
+                // Whole days are counted in the hours. For example, 90061 seconds is 1 day 01:01:01
+                // and displays as "25:01:01".
+                return string.Format("{0:D2}:{1:D2}:{2:D2}", (int)ts.TotalHours, ts.Minutes, ts.Seconds);
             }
         }
     }

@@ -132,6 +132,13 @@ public class ServerTests
             Kiosk.Click(k.View, "btnReset");
             k.Until(() => grid.Rows.Count == 0);
             Assert.Contains("초기화하시겠습니까", k.Messages[0]);
+
+            // the same list given twice gets one total row, of its own rows
+            var rows = new System.Collections.Generic.List<SettlementItem> { new SettlementItem { MachineNo = 1, InsertedAmount = 1000, ServiceCount = 1 } };
+            k.Screen<UCDailySettlement>().UpdateData(rows);
+            k.Screen<UCDailySettlement>().UpdateData(rows);
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("1,000", grid.Rows[0].Cells[1].FormattedValue);
         });
     }
 
@@ -243,6 +250,12 @@ public class ServerTests
             Assert.Contains("\"credit\":0", Shop.Seed("{\"command\":\"QUERY_CARD\",\"card\":\"0000000009\"}"));
             k.Form.OnCardTagged("0000000404");
             k.WaitMessage("미등록 카드입니다.");
+
+            // in portrait the portrait panel has its own way back
+            var reset = k.Screen<UCCardReset>();
+            reset.SetOrientation(false);
+            Kiosk.Get<Panel>(reset, "panelPortrait").Controls.OfType<Button>().Single().PerformClick();
+            Assert.IsType<UCAdmin>(k.View);
         });
     }
 

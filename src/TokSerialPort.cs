@@ -33,8 +33,8 @@ public class TokSerialPort
     public int WriteTimeout = 10;
 
     /// <summary>
-    /// Both the read and write buffers have this fixed size; appends do not check it, so a subclass
-    /// must consume data before it fills up.
+    /// Both the read and write buffers have this fixed size; a poll reads no more than the room
+    /// left, so a subclass must consume data before it fills up.
     /// </summary>
     protected const int BUFFER_SIZE = 4096;
     protected int m_iSizeRead = 0;
@@ -127,8 +127,9 @@ public class TokSerialPort
     {
         try
         {
-            // A new SerialPort is created on every call; the thread is started only when none
-            // exists, so reopening reuses the running loop.
+            // A new SerialPort is created on every call, after the one before is closed; the thread
+            // is started only when none exists, so reopening reuses the running loop.
+            this.CloseSerialPort();
             this.SerialPort = new SerialPort(this.ComPort, this.BaudRate);
             this.SerialPort.ReadTimeout = this.ReadTimeout;
             this.SerialPort.WriteTimeout = this.WriteTimeout;
@@ -213,7 +214,10 @@ public class TokSerialPort
             this.serialThread = null;
         }
         if (this.SerialPort != null)
+        {
+            this.CloseSerialPort();
             this.SerialPort = null;
+        }
 
         this.portStatus = "Ended Serial Loop Thread";
         Trace.WriteLine("Ended Serial Loop Thread!");
@@ -257,14 +261,14 @@ public class TokSerialPort
                 int i;
 
                 byte[] rcBuffer = new byte[BUFFER_SIZE];
-                int rcSize = SerialPort.Read(rcBuffer, 0, BUFFER_SIZE);
+                // Reads no more than the room left in m_bufRead, so ParseSerialData must keep it
+                // drained.
+                int rcSize = SerialPort.Read(rcBuffer, 0, BUFFER_SIZE - m_iSizeRead);
 
                 if (rcSize > 0)
                 {
                     for (i = 0; i < rcSize; i++)
                     {
-                        // Appended bytes are not bounds-checked against BUFFER_SIZE, so
-                        // ParseSerialData must keep m_bufRead drained.
                         m_bufRead[m_iSizeRead + i] = rcBuffer[i];
                     }
                     m_iSizeRead += rcSize;
@@ -280,7 +284,8 @@ public class TokSerialPort
         }
         catch (Exception ex)
         {
-            bool bOpen = SerialPort.IsOpen;
+            if (this.SerialPort != null && this.SerialPort.IsOpen)
+                Trace.WriteLine("Error 4: " + ex.Message.ToString());
         }
     }
     protected virtual void ParseSerialData() { }
@@ -307,7 +312,9 @@ public class TokSerialPort
             CloseSerialPort();
         }
         // If ComPort is not in the list, IndexOf gives -1 and the first port is chosen; with no
-        // ports at all the indexer throws.
+        // ports at all ComPort stays as it is.
+        if (this.comPorts.Count == 0)
+            return this.ComPort;
         int currentIndex = this.comPorts.IndexOf(this.ComPort);
         if (currentIndex + 1 <= this.comPorts.Count - 1)
             this.ComPort = (string)this.comPorts[currentIndex + 1];

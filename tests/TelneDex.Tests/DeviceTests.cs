@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TelneDex;
 using UniLib;
@@ -17,6 +19,16 @@ public class DeviceTests
         reg.SetInt("Is1000WonEnabled", 1);
         reg.SetInt("Is5000WonEnabled", 0);
         reg.SetInt("Is10000WonEnabled", 1);
+    }
+
+    [DllImport("libc")]
+    private static extern int readlink(string path, byte[] buffer, int size);
+
+    /// <summary>How many files this process holds open on the line behind a port name.</summary>
+    private static int Handles(string port)
+    {
+        string Target(string link) { var b = new byte[256]; int n = readlink(link, b, b.Length); return n > 0 ? System.Text.Encoding.ASCII.GetString(b, 0, n) : link; }
+        return Directory.GetFileSystemEntries("/proc/self/fd").Count(fd => Target(fd) == Target(port));
     }
 
     [Fact]
@@ -103,5 +115,7 @@ public class DeviceTests
             devices.Command("bill 10000");
             k.Until(() => k.Amount == "10,000", 5000, "reopened bill port");
         }, reg => { reg.SetString("BillValidatorPort", "COM1"); reg.SetString("RFReaderPort", "COM2"); reg.SetInt("Is1000WonEnabled", 1); reg.SetInt("Is10000WonEnabled", 1); });
+        // the closed kiosk holds neither line open
+        Assert.Equal(0, Handles("/dev/ttyUSB0") + Handles("/dev/ttyUSB1"));
     }
 }

@@ -55,11 +55,12 @@ namespace UniLib
                 isConnecting = true;
                 var connectTask = _clientSocket.ConnectAsync(hostname, serverPort);
                 var timeoutTask = Task.Delay(30000);
-                // On timeout the socket is left open and the pending connect is not cancelled;
-                // State then reads Disconnected once the flag resets.
+                // On timeout the socket is closed, which also ends the pending connect; State then
+                // reads Disconnected.
                 if (await Task.WhenAny(connectTask, timeoutTask) == timeoutTask)
                 {
                     Trace.WriteLine("Failed to connect to server [TIMEOUT]");
+                    Close();
                     return;
                 }
                 await connectTask.ConfigureAwait(false);
@@ -88,7 +89,7 @@ namespace UniLib
         {
             try
             {
-                _clientSocket.BeginReceive(_receiveBuffer, 0, _receiveBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), _clientSocket);
+                _clientSocket?.BeginReceive(_receiveBuffer, 0, _receiveBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), _clientSocket);
             }
             catch (SocketException ex)
             {
@@ -130,6 +131,11 @@ namespace UniLib
             {
                 Trace.WriteLine("Error during receive: " + ex.Message);
                 Close();
+            }
+            catch (ObjectDisposedException ex)
+            {
+                // Close ran on another thread after the state check.
+                Trace.WriteLine("Error during receive: " + ex.Message);
             }
         }
 
@@ -197,23 +203,32 @@ namespace UniLib
                 Trace.WriteLine("Error during send: " + ex.Message);
                 Close();
             }
+            catch (ObjectDisposedException ex)
+            {
+                Trace.WriteLine("Error during send: " + ex.Message);
+            }
         }
 
 
         public virtual void Close()
         {
-            try
+            // A socket callback and the caller's thread may both close at once; the lock lets one
+            // shut the socket down and the other find it gone.
+            lock (_lockObject)
             {
-                if (_clientSocket != null && _clientSocket.Connected)
+                try
                 {
-                    _clientSocket.Shutdown(SocketShutdown.Both);
-                    _clientSocket.Close();
+                    if (_clientSocket != null && _clientSocket.Connected)
+                    {
+                        _clientSocket.Shutdown(SocketShutdown.Both);
+                        _clientSocket.Close();
+                    }
+                    _clientSocket?.Dispose();
+                    _clientSocket = null;
+                    Trace.WriteLine("Client closed.");
                 }
-                _clientSocket?.Dispose();
-                _clientSocket = null;
-                Trace.WriteLine("Client closed.");
+                catch (SocketException ex) { Trace.WriteLine(ex.Message); }
             }
-            catch (SocketException ex) { Trace.WriteLine(ex.Message); }
         }
         public void Dispose() { Close(); }
 

@@ -35,11 +35,13 @@ public class RegistryManager : SharedObject
                 lock (_lockObject)
                 {
                     // CreateSubKey opens or creates the key, so reading also creates missing keys.
-                    RegistryKey sub = baseRegistryKey.CreateSubKey("SOFTWARE").CreateSubKey(software);
-                    if (sub != null)
+                    using (RegistryKey soft = baseRegistryKey.CreateSubKey("SOFTWARE"))
+                    using (RegistryKey sub = soft.CreateSubKey(software))
                     {
-                        ret = sub.GetValue(key, def);
-                        sub.Close();
+                        if (sub != null)
+                        {
+                            ret = sub.GetValue(key, def);
+                        }
                     }
                 }
             }
@@ -73,17 +75,25 @@ public class RegistryManager : SharedObject
     public void SetString(string key, string value)
     {
         if (software == "") return;
-        RegistryKey sub = baseRegistryKey.CreateSubKey("SOFTWARE").CreateSubKey(software);
-        if (sub == null) return;
-        // Writes are not locked and leave the subkey open.
-        sub.SetValue(key, value);
+        // Writes take the same lock as reads: closing a key ends every open handle of it under Mono.
+        lock (_lockObject)
+        using (RegistryKey soft = baseRegistryKey.CreateSubKey("SOFTWARE"))
+        using (RegistryKey sub = soft.CreateSubKey(software))
+        {
+            if (sub == null) return;
+            sub.SetValue(key, value);
+        }
     }
     public void SetInt(string key, int value)
     {
         if (software == "") return;
-        RegistryKey sub = baseRegistryKey.CreateSubKey("SOFTWARE").CreateSubKey(software);
-        if (sub == null) return;
-        sub.SetValue(key, value);
+        lock (_lockObject)
+        using (RegistryKey soft = baseRegistryKey.CreateSubKey("SOFTWARE"))
+        using (RegistryKey sub = soft.CreateSubKey(software))
+        {
+            if (sub == null) return;
+            sub.SetValue(key, value);
+        }
     }
 
 }

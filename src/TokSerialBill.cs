@@ -19,7 +19,7 @@ public class TokSerialBill : TokSerialPort
     /// <summary>
     /// Denomination from the last 'C' frame, held until a 'B' frame either credits it or clears it.
     /// </summary>
-    private int tmpInput;
+    private int escrowAmount;
 
     public TokSerialBill()
     {
@@ -91,7 +91,7 @@ public class TokSerialBill : TokSerialPort
                     switch (m_bufRead[2])
                     {
                         case 0x31:
-                            tmpInput = 1000;
+                            escrowAmount = 1000;
                             if (Singleton<TelneDex.Settings>.Instance.Is1000WonEnabled)
                             {
                                 SendOutputAccept();
@@ -103,7 +103,7 @@ public class TokSerialBill : TokSerialPort
                             break;
 
                         case 0x32:
-                            tmpInput = 5000;
+                            escrowAmount = 5000;
                             if (Singleton<TelneDex.Settings>.Instance.Is5000WonEnabled)
                             {
                                 SendOutputAccept();
@@ -115,7 +115,7 @@ public class TokSerialBill : TokSerialPort
                             break;
 
                         case 0x33:
-                            tmpInput = 10000;
+                            escrowAmount = 10000;
                             if (Singleton<TelneDex.Settings>.Instance.Is10000WonEnabled)
                             {
                                 SendOutputAccept();
@@ -127,7 +127,7 @@ public class TokSerialBill : TokSerialPort
                             break;
 
                         case 0x34:
-                            tmpInput = 50000;
+                            escrowAmount = 50000;
                             if (Singleton<TelneDex.Settings>.Instance.Is50000WonEnabled)
                             {
                                 SendOutputAccept();
@@ -146,15 +146,15 @@ public class TokSerialBill : TokSerialPort
                         // This code clears the pending amount without crediting it.
                         case 0x4f:
                             {
-                                tmpInput = 0;
+                                escrowAmount = 0;
                                 break;
                             }
                         // This code credits the pending amount to the queue, then clears it so a
                         // repeat frame queues 0 instead of a second credit.
                         case 0x6C:
                             {
-                                Singleton<BillValidator>.Instance.Enqueue(tmpInput);
-                                tmpInput = 0;
+                                Singleton<BillValidator>.Instance.Enqueue(escrowAmount);
+                                escrowAmount = 0;
                                 break;
                             }
                     }
@@ -295,7 +295,7 @@ public class TokSerialBill : TokSerialPort
     /// <summary>
     /// Send out to serial port
     /// </summary>
-    public bool SendOuptputBillOn()
+    public bool SendOutputBillOn()
     {
         lock (writeLock)
         {

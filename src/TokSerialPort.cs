@@ -143,7 +143,7 @@ public class TokSerialPort
         {
             // Open failures are only traced, and IsRunning stays false, which is why subclasses
             // check it before sending.
-            Trace.WriteLine("Error 1: " + ex.Message.ToString());
+            Trace.WriteLine("Error 1: " + ex.Message);
         }
     }
 
@@ -160,7 +160,7 @@ public class TokSerialPort
         catch (Exception ex)
         {
             if (this.SerialPort != null && this.SerialPort.IsOpen)
-                Trace.WriteLine("Error 2B: " + ex.Message.ToString());
+                Trace.WriteLine("Error 2B: " + ex.Message);
         }
     }
 
@@ -179,7 +179,7 @@ public class TokSerialPort
         }
         catch (Exception ex)
         {
-            Trace.WriteLine("Error 3: " + ex.Message.ToString());
+            Trace.WriteLine("Error 3: " + ex.Message);
         }
     }
 
@@ -278,14 +278,13 @@ public class TokSerialPort
                 }
             }
         }
-        catch (System.TimeoutException tex)
+        catch (System.TimeoutException)
         {
-            string strin = tex.Message;
         }
         catch (Exception ex)
         {
             if (this.SerialPort != null && this.SerialPort.IsOpen)
-                Trace.WriteLine("Error 4: " + ex.Message.ToString());
+                Trace.WriteLine("Error 4: " + ex.Message);
         }
     }
     protected virtual void ParseSerialData() { }
@@ -321,7 +320,7 @@ public class TokSerialPort
         else
             this.ComPort = (string)this.comPorts[0];
 
-        this.portStatus = "ComPort set to: " + this.ComPort.ToString();
+        this.portStatus = "ComPort set to: " + this.ComPort;
 
         return this.ComPort;
     }

@@ -229,7 +229,7 @@ public class TokSerialRF : TokSerialPort
     /// <summary>
     /// Send out to serial port
     /// </summary>
-    public bool SendOuptputBillOn()
+    public bool SendOutputBillOn()
     {
         lock (writeLock)
         {

@@ -46,13 +46,13 @@ public class WebSocketManager : IDisposable
 
     public WebSocketManager()
     {
-        queueToSend = queueToSend ?? new ConcurrentQueue<string>();
+        queueToSend = new ConcurrentQueue<string>();
         // Any completion, success or failure, releases the send guard so the next queued item can
         // go.
-        _sendCompletedCallback = _sendCompletedCallback ?? (isSuccess => Interlocked.Exchange(ref _sending, 0));
+        _sendCompletedCallback = isSuccess => Interlocked.Exchange(ref _sending, 0);
         // Drains the queue every 30 ms until Dispose cancels; a failed send releases the guard and
         // the loop goes on, so the message still queued goes out on a later tick.
-        _taskSendInQueue = _taskSendInQueue ?? Task.Run(() =>
+        _taskSendInQueue = Task.Run(() =>
         {
             try
             {

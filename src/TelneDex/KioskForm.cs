@@ -36,7 +36,7 @@ namespace TelneDex
 		}
 
 		/// <summary>
-		/// 웹소켓 매니저 접근 (README의 서버 통신 기능과 연결)
+		/// 웹소켓 매니저 접근
 		/// </summary>
 		public WebSocketManager WebSocketManager
 		{
@@ -44,7 +44,7 @@ namespace TelneDex
 		}
 
 		/// <summary>
-		/// 현재 카드 등록 모드인지 확인 (README의 카드 등록 기능 연결)
+		/// 현재 카드 등록 모드인지 확인
 		/// </summary>
 		public bool IsCardRegViewActive
 		{
@@ -259,14 +259,14 @@ namespace TelneDex
 			}
 
 			_currentView = newView;
-			// 1. UserControl 기본 설정
+			// UserControl 기본 설정
 			_currentView.Dock = DockStyle.Fill; // 다이얼로그가 메인폼을 꽉 채우도록 설정
-			                                      // 3. 폼의 컨트롤로 추가
+			// 폼의 컨트롤로 추가
 			this.Controls.Add(_currentView);
 
 			_currentView.Visible = false;
 			_currentView.Visible = true;
-			// 4. 새로 추가된 뷰에 대해서도 즉시 반응형 처리 적용
+			// 새로 추가된 뷰에 대해서도 즉시 반응형 처리 적용
 			ApplyResponsiveLayout();
 
 			// 화면 로드 시점에 따라 자동으로 서버에 데이터를 요청하여 최신 정보를 유지합니다.
@@ -285,7 +285,7 @@ namespace TelneDex
 			}
 		}
 
-		// 가독성을 극대화한 UI 전환 메서드들
+		// 화면 전환 메서드들
 		public void ShowChargeView()
 		{
 			SwitchView(_ucCardCharge);
@@ -469,16 +469,16 @@ namespace TelneDex
 				BeginInvoke(_errorUpdateHandler);
 		}
 
-		private bool _processingTimerUpate;
+		private bool _processingTimerUpdate;
 
 		private void timerUpdate_Tick(object sender, EventArgs e)
 		{
-			if (_processingTimerUpate)
+			if (_processingTimerUpdate)
 				return;
 
 			try
 			{
-				_processingTimerUpate = true;
+				_processingTimerUpdate = true;
 
 				if (webSocketManager != null)
 				{
@@ -526,7 +526,7 @@ namespace TelneDex
 			}
 			finally
 			{
-				_processingTimerUpate = false;
+				_processingTimerUpdate = false;
 			}
 		}
 
@@ -674,12 +674,11 @@ namespace TelneDex
 					case "QUERY_CARD":
 						if (error == 0)
 						{
-							int id_cr = Convert.ToInt32(data["idx"]);
+							int cardIdx = Convert.ToInt32(data["idx"]);
 							int credit = Convert.ToInt32(data["credit"]);
-							if (id_cr > 0)
+							if (cardIdx > 0)
 							{
-								string cardMasterId = data["card"];
-								if (id_cr > 10000)
+								if (cardIdx > 10000)
 								{
 									AccumulatedAmount += AmountToCharge;
 									AmountToCharge = 0;
@@ -687,7 +686,7 @@ namespace TelneDex
 									_ucCardCharge.UpdateStatus("지폐를 투입하거나 카드를 대주세요.");
 									ShowAdminView();
 								}
-								else _ucCardCharge.UpdateTitleAndAmount($"{id_cr}번 카드: 충전금액", credit);
+								else _ucCardCharge.UpdateTitleAndAmount($"{cardIdx}번 카드: 충전금액", credit);
 							}
 							else
 							{
@@ -704,11 +703,11 @@ namespace TelneDex
 					case "CHARGE_TO_CARD":
 						if (error == 0)
 						{
-							int c_id = Convert.ToInt32(data["idx"]);
+							int cardIdx = Convert.ToInt32(data["idx"]);
 							int value = Convert.ToInt32(data["value"]);
 
 							_ucCardCharge.UpdateStatus("충전되었습니다.");
-							_ucCardCharge.UpdateTitleAndAmount($"{c_id}번 카드: 충전금액", value);
+							_ucCardCharge.UpdateTitleAndAmount($"{cardIdx}번 카드: 충전금액", value);
 
 							// 충전 성공 (표시 대기 전에 끝내야 그동안 15초 제한이 금액을 되돌리지 않음)
 							waitingCharge = false;

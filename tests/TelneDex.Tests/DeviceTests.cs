@@ -7,7 +7,7 @@ using UniLib;
 using Xunit;
 
 /// <summary>
-/// Jobs that start at a serial device: frames written at the far ends of the socat lines that
+/// What starts at a serial device: frames written at the far ends of the socat lines that
 /// tests/run makes, read by TokSerialBill and TokSerialRF on /dev/ttyUSB0 and /dev/ttyUSB1.
 /// </summary>
 public class DeviceTests

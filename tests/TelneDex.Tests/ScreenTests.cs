@@ -5,7 +5,7 @@ using UniLib;
 using Xunit;
 
 /// <summary>
-/// Jobs that run on the kiosk alone: start, kiosk info, admin login, change password, layout.
+/// What the kiosk does alone: start, kiosk info, admin login, change password, layout.
 /// </summary>
 public class ScreenTests
 {

@@ -7,7 +7,7 @@ using UniLib;
 using Xunit;
 
 /// <summary>
-/// Jobs that run through the shop server stand-in: login and version, charge, balance, the admin
+/// What runs through the shop server stand-in: login and version, charge, balance, the admin
 /// screens that show the server's data, reconnection and update.
 /// </summary>
 public class ServerTests
